@@ -1,0 +1,8 @@
+namespace PelbeTor.Cli.Compiler.Model.Tables.Ui;
+
+/// <summary>
+/// Declares no members.
+/// </summary>
+internal class ComboBoxRow
+{
+}
