@@ -31,7 +31,7 @@ internal class InstallerCompiler: IDisposable
 
         Directory.CreateDirectory(BuildRootPath);
         Directory.CreateDirectory(Path.Join(BuildRootPath, "cab"));
-        Output.Log.Trace($"Build intermediate files path: {BuildRootPath}", traceElement: true);
+        Output.Log.Trace($"Build intermediate files path: {BuildRootPath}", breakLine: true);
         _database = new MsiDatabase(BuildTempMsi);
     }
 
@@ -62,7 +62,7 @@ internal class InstallerCompiler: IDisposable
 
     private void GenerateModel(InstallerProject project)
     {
-        Output.Log.Trace("Materializing installer models.", traceElement: true);
+        Output.Log.Trace("Materializing installer models.", breakLine: true);
 
         _database.PropertyTable.Load(project, _database);
         _database.ActionTextTable.Load(project, _database);
@@ -117,7 +117,7 @@ internal class InstallerCompiler: IDisposable
 
     private void ExportModelToFiles(InstallerProject project)
     {
-        Output.Log.Trace("Exporting models to files.", traceElement: true);
+        Output.Log.Trace("Exporting models to files.", breakLine: true);
 
         var dataPath = Path.Join(BuildRootPath, "data");
         Directory.CreateDirectory(Path.Join(dataPath, "icons"));
@@ -149,7 +149,7 @@ internal class InstallerCompiler: IDisposable
         _database.IniLocatorTable.Export(dataPath);
         _database.InstallExecuteSequenceTable.Export(dataPath);
         // Without dialogs the empty UI sequence table is dropped instead of exported.
-        _database.InstallUISequenceTable.Export(dataPath, dropWhenEmpty: project.Dialogs.Count == 0);
+        _database.InstallUISequenceTable.Export(dataPath, skip: project.Dialogs.Count == 0);
         _database.LaunchConditionTable.Export(dataPath);
         _database.ListBoxTable.Export(dataPath);
         _database.MediaTable.Export(dataPath);
@@ -174,14 +174,14 @@ internal class InstallerCompiler: IDisposable
         // Preview mode builds the tables only; no cab is made, and so none is imported later.
         if (!Program.PreviewMode)
         {
-            Output.Log.Trace("\nExporting application files.", traceElement: true);
+            Output.Log.Trace("\nExporting application files.", breakLine: true);
             _database.FileTable.ExportCabFiles(Path.Join(BuildRootPath, "cab"), _database);
         }
     }
 
     private void ImportFilesIntoMsi(InstallerProject project)
     {
-        Output.Log.Trace("Importing intermediate files into MSI.", traceElement: true);
+        Output.Log.Trace("Importing intermediate files into MSI.", breakLine: true);
 
         var files = Directory.GetFiles(Path.Join(BuildRootPath, "data"), "*", SearchOption.AllDirectories).ToArray();
 
@@ -189,7 +189,7 @@ internal class InstallerCompiler: IDisposable
 
         foreach (string file in files)
         {
-            Output.Log.Trace($"Importing file: {file}", traceElement: true);
+            Output.Log.Trace($"Importing file: {file}", breakLine: true);
 
             var fileInfo = new FileInfo(file);
 
@@ -228,7 +228,7 @@ internal class InstallerCompiler: IDisposable
 
         if (!Program.PreviewMode)
         {
-            Output.Log.Trace("Importing .cab file into MSI.", traceElement: true);
+            Output.Log.Trace("Importing .cab file into MSI.", breakLine: true);
 
             // The cab name must match the cabinet named in the Media table.
             _database.ImportCab(Path.Join(BuildRootPath, "cab"), "Media1.cab");
@@ -250,7 +250,7 @@ internal class InstallerCompiler: IDisposable
 
         if (Directory.Exists(BuildRootPath))
         {
-            Output.Log.Trace($"Cleaning up temporary files generated at: {BuildRootPath}", traceElement: true);
+            Output.Log.Trace($"Cleaning up temporary files generated at: {BuildRootPath}", breakLine: true);
 
             // The built database is picked up from this file in the working directory. It is
             // deleted after the copy even when no output was set.

@@ -55,7 +55,7 @@ public class InstallerEnvironmentVariable : IValidatableObject
 			//Calculated from UninstallMode
 			var uninstallSymbol = $"{OnUninstall switch
 			{
-				InstallerEnvironmentVariableUninstallMode.RemoveOnUninstall => "-",
+				InstallerEnvironmentVariableUninstallMode.Remove => "-",
 				InstallerEnvironmentVariableUninstallMode.Leave => string.Empty,
 				_ => throw new ApplicationException( $"'{OnUninstall}' is not a valid {nameof(OnUninstall)} option. " )
 			}}";

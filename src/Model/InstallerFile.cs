@@ -86,7 +86,7 @@ public sealed class InstallerFile : IValidatableObject
 		SourcePathType = SourceFullPath.FullName.GetPathType();
 
 		// A missing source throws here, before any target path is returned.
-		if (SourcePathType == PathType.NotExit)
+		if (SourcePathType == PathType.Invalid)
 		{
 			throw new ApplicationException( $"Invalid 'Files' source: {SourceFullPath.FullName}" );
 		}

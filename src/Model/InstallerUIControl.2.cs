@@ -1,5 +1,4 @@
 using PelbeTor.Cli.Model.Enums;
-using PelbeTor.Cli.Model.HelperModels;
 using PelbeTor.Cli.Model.Interfaces;
 
 namespace PelbeTor.Cli.Model;

@@ -138,13 +138,13 @@ internal class PreviewCommand
     /// </summary>
     private static async void Watcher_Changed(object sender, FileSystemEventArgs e)
     {
-        Log.Trace($"A file change was detected. Change type: {e.ChangeType}; File: {e.FullPath};", verboseMessage: true);
+        Log.Trace($"A file change was detected. Change type: {e.ChangeType}; File: {e.FullPath};", breakLine: true);
 
         // Events for other paths are dropped, and a single save can raise several events, which
         // the debouncer collapses.
         if (e.FullPath != _watchedFile!.FullName)
         {
-            Log.Trace("Reload request ignored.", verboseMessage: true);
+            Log.Trace("Reload request ignored.", breakLine: true);
             return;
         }
 
@@ -167,7 +167,7 @@ internal class PreviewCommand
         }
         else
         {
-            Log.Trace("Clean up failed. A new preview was canceled.", verboseMessage: true);
+            Log.Trace("Clean up failed. A new preview was canceled.", breakLine: true);
         }
     }
 
@@ -214,14 +214,14 @@ internal class PreviewCommand
                 Task.Run(() =>
                 {
                     Console.Read();
-                    Log.Trace("A key was pressed, ending the process.", verboseMessage: true);
+                    Log.Trace("A key was pressed, ending the process.", breakLine: true);
                     Environment.Exit(0);
                 })
             );
         }
         catch (TaskCanceledException)
         {
-            Log.Trace("A change was detected, reloading the preview.", verboseMessage: true);
+            Log.Trace("A change was detected, reloading the preview.", breakLine: true);
         }
         catch (Exception ex)
         {
@@ -246,8 +246,8 @@ internal class PreviewCommand
                 attempts++;
                 if (!File.Exists(dbHandlerFilename))
                 {
-                    Log.Trace($"Database handle file has been removed: '{dbHandlerFilename}'.", verboseMessage: true);
-                    Log.Trace($"The cleanup is finished. A new preview can be safely requested.", verboseMessage: true);
+                    Log.Trace($"Database handle file has been removed: '{dbHandlerFilename}'.", breakLine: true);
+                    Log.Trace($"The cleanup is finished. A new preview can be safely requested.", breakLine: true);
                     return true;
                 }
 
@@ -259,7 +259,7 @@ internal class PreviewCommand
         catch (TaskCanceledException)
         {
             Log.Trace($"Cleaning {dbHandlerFilename} was interrupted by a Task cancellation. ",
-                verboseMessage: true);
+                breakLine: true);
         }
         catch (Exception e)
         {

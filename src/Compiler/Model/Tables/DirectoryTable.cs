@@ -112,7 +112,7 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
                 {
                     // Symbolic directory paths keep their own name as id; others get a generated
                     // "dir" id.
-                    DirectoryRow directory = new() { Directory = InstallerFile.SymbolicDirectories.Contains(currentTargetDirectoryPath) ? split[i] : StringExtensions.GetId(prefix: "dir"), Directory_Parent = rows.Last(), DefaultDir = split[i], TargetPath = currentTargetDirectoryPath };
+                    DirectoryRow directory = new() { Directory = InstallerFile.SymbolicDirectories.Contains(currentTargetDirectoryPath) ? split[i] : StringExtensions.GetId(source: "dir"), Directory_Parent = rows.Last(), DefaultDir = split[i], TargetPath = currentTargetDirectoryPath };
                     database.DirectoryTable.Rows.Add(directory);
                     CreatedDirectories.Add(currentTargetDirectoryPath, directory);
                     // A remove-on-uninstall row is added once per new UserProfile directory, and

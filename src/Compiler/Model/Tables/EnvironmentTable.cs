@@ -35,10 +35,10 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
                 // prefix.
                 var envItem = new Tables.EnvironmentRow()
                 {
-                    Environment = StringExtensions.GetId(prefix: "env"),
+                    Environment = StringExtensions.GetId(source: "env"),
                     Name = environment.RecordName,
                     Value = environment.RecordValue,
-                    Component_ = new ComponentRow { Component = StringExtensions.GetId(prefix: "env"), ComponentId = Guid.NewGuid().ToMsiGuid(), Attributes = 256, Directory_ = DirectoryTable.INSTALLFOLDER, }
+                    Component_ = new ComponentRow { Component = StringExtensions.GetId(source: "env"), ComponentId = Guid.NewGuid().ToMsiGuid(), Attributes = 256, Directory_ = DirectoryTable.INSTALLFOLDER, }
                 };
                 database.ComponentTable.Rows.Add(envItem.Component_);
                 database.FeatureComponentsTable.Rows.Add(

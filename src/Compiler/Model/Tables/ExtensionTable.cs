@@ -79,7 +79,7 @@ internal class ExtensionTable : BaseTable<ExtensionRow>
         RegistryRow r = new()
         {
             Registry = StringExtensions.GetId("rei", 30),
-            Root = (int)RegistryRoot.msidbRegistryRootClassesRoot,
+            Root = (int)RegistryRootKey.msidbRegistryRootClassesRoot,
             Key = key,
             Value = value,
             Component_ = component

@@ -86,7 +86,7 @@ internal class FeatureTable : BaseTable<FeatureRow>
             Component = registryComponentId,
             ComponentId = Guid.NewGuid().ToMsiGuid(),
             Directory_ = DirectoryTable.INSTALLFOLDER,
-            Attributes = (int)ComponentAttributes.Registry32,
+            Attributes = (int)ComponentAttributes.ComponentAttributesRegistryKeyPath,
             Condition = string.Empty,
             KeyPath = registryComponentId
         };
@@ -106,7 +106,7 @@ internal class FeatureTable : BaseTable<FeatureRow>
         database.RegistryTable.Rows.Add(new RegistryRow()
         {
             Registry = registryComponent.Component,
-            Root = (int)RegistryRoot.msidbRegistryRootLocalMachine,
+            Root = (int)RegistryRootKey.msidbRegistryRootLocalMachine,
             Key = registryKeyPathInstallFolder,
             Name = "InstallFolder",
             Value = $"[INSTALLFOLDER]",
@@ -117,7 +117,7 @@ internal class FeatureTable : BaseTable<FeatureRow>
         // the same HKLM key and name as the row written above.
         database.RegLocatorTable.Rows.Add(new RegLocatorRow { 
             Signature_ = $"ProductInstallFolderEntry",
-            Root = (int)RegistryRoot.msidbRegistryRootLocalMachine,
+            Root = (int)RegistryRootKey.msidbRegistryRootLocalMachine,
             Key = registryKeyPathInstallFolder,
             Name = "InstallFolder",
             Type = (RegLocatorType)((int)RegLocatorType.msidbLocatorTypeRawValue | 16)

@@ -86,7 +86,7 @@ internal class FileTable : BaseTable<FileRow>
                         {
                             Component = fileKey,
                             ComponentId = Guid.NewGuid().ToMsiGuid(),
-                            Attributes = (int)ComponentAttributes.Component_Is_64bit,
+                            Attributes = (int)ComponentAttributes.ComponentAttributes64bit,
                             Condition = string.Empty,
                             KeyPath = fileKey
                         },
@@ -116,7 +116,7 @@ internal class FileTable : BaseTable<FileRow>
                         RegistryRow reg = new()
                         {
                             Registry = StringExtensions.GetId("user_file_registry", 30),
-                            Root = (int)RegistryRoot.msidbRegistryRootCurrentUser,
+                            Root = (int)RegistryRootKey.msidbRegistryRootCurrentUser,
                             Key = @"Software\[Manufacturer]\[ProductName]",
                             Name = "Installed",
                             Value = $"#1",
@@ -124,7 +124,7 @@ internal class FileTable : BaseTable<FileRow>
                         };
                         // The registry value now serves as the key path, replacing the file key
                         // set above.
-                        fileRow.Component_.Attributes = (int)ComponentAttributes.Registry32;
+                        fileRow.Component_.Attributes = (int)ComponentAttributes.ComponentAttributesRegistryKeyPath;
                         fileRow.Component_.KeyPath = reg.Registry;
 
                         Log.Trace("Adding 'UserProfile' file to HKCU registry association: " + file);

@@ -57,14 +57,14 @@ internal class IniFileTable : BaseTable<IniFileRow>
                             Component = id,
                             ComponentId = Guid.NewGuid().ToMsiGuid(),
                             Directory_ = directory,
-                            Attributes = (int)ComponentAttributes.Component_Is_64bit,
+                            Attributes = (int)ComponentAttributes.ComponentAttributes64bit,
                             Condition = string.Empty
                         }
                     };
 
                     // A read-back needs a property to receive the value, so the value must be
                     // written as "[NAME]".
-                    if (item.ReadMode == InstallerIniReadMode.ReadValueFromIni)
+                    if (item.ReadMode == Cli.Model.Enums.InstallerIniFileEntryReadMode.ReadIfExists)
                     {
                         if (!iniRow.Value.IsPropertyFormat())
                             throw new ApplicationException($"In order to attempt reading its value during upgrades, the Ini file '{iIniFile.Filename}' entry '{iniRow.Key}' must have its value in a property format. E.g. [MYPROP]");

@@ -1,4 +1,3 @@
-using PelbeTor.Cli.Compiler.Model.Library;
 using PelbeTor.Cli.Model;
 
 namespace PelbeTor.Cli.Compiler.Model.Tables;

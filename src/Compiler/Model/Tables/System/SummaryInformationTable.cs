@@ -1,4 +1,3 @@
-using PelbeTor.Cli.Attributes;
 using PelbeTor.Cli.Compiler.Model.Tables.Enums;
 using PelbeTor.Cli.Extensions;
 using PelbeTor.Cli.Model;

@@ -1,7 +1,5 @@
 using PelbeTor.Cli.Compiler.Model;
-using PelbeTor.Cli.Core;
 using PelbeTor.Cli.Model;
-using PelbeTor.Cli.Utils;
 using System;
 using System.Collections.Generic;
 

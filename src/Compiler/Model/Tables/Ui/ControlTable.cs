@@ -53,7 +53,7 @@ internal class ControlTable : BaseTable<ControlRow>
                     {
                         // Platform newlines are replaced with a fixed two-character sequence so
                         // the whole file fits in one column value.
-                        newRow.Text = File.ReadAllText(asset.Source.AddProjectDirectory()).Replace(System.Environment.NewLine, "\x0011\x0019");
+                        newRow.Text = File.ReadAllText(asset.Source.AddProjectDirectory()).Replace(global::System.Environment.NewLine, "\x0011\x0019");
                     }
                 }
 
