@@ -146,8 +146,8 @@ internal static class StringExtensions
             actionId = source[..3] + RandomString(length - 3);
         } while (_installationId.ContainsKey(actionId) || !char.IsAsciiLetter(actionId[0])); // Must start with a letter
 
-        // A repeated ID throws here, because Add refuses a key that is already present.
-        _shortNames.Add(actionId, source);
+        // Recorded where the loop above looks, so an ID is never given twice.
+        _installationId.Add(actionId, source);
         return actionId;
     }
 
@@ -295,9 +295,8 @@ internal static class ValidationExtensions
 {
     public static void ValidateIconSource(this List<ValidationResult> validations, string iconSource)
     {
-        // An empty source passes this check only when the project root is also empty, because
-        // AddProjectDirectory joins the two.
-        if (string.IsNullOrEmpty(iconSource.AddProjectDirectory())) return;
+        // An empty source means no icon.
+        if (string.IsNullOrEmpty(iconSource)) return;
 
         var icon = new FileInfo(iconSource.AddProjectDirectory());
 

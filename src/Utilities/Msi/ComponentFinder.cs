@@ -14,7 +14,7 @@ internal static class ComponentFinder
             .Split("\\", StringSplitOptions.RemoveEmptyEntries)[..^1];
         var targetPath = string.Join('\\', fileTargetPath);
         
-        var filename = Path.GetFileName(target);
+        var filename = Path.GetFileName(target.Replace('\\', Path.DirectorySeparatorChar));
         var file = database.FileTable.Rows.FirstOrDefault(x => x.OriginalFilename == filename && x.Component_?.Directory_.TargetPath == targetPath);
         if (file is null && throwException)
             throw new ApplicationException($"The resource in '{targetDirectory}' folder and '{target}' path was not found.");

@@ -69,9 +69,9 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
             string targetDirectoryPath = installerFile.GetResolvedTargetDirectoryPath(project);
             if (installerFile.SourcePathType == PathType.Directory && fileInfo != null)
             {
-                // Appends the file's subfolder relative to the source directory, then splitting on
-                // backslashes drops the empty segments from doubled separators.
-                string additionalPath = fileInfo.Directory!.FullName.Substring(installerFile.SourceFullPath!.FullName.Length);
+                // Appends the file's subfolder relative to the source directory, with the host's
+                // separators as backslashes; splitting on them drops the empty segments.
+                string additionalPath = fileInfo.Directory!.FullName.Substring(installerFile.SourceFullPath!.FullName.Length).Replace(Path.DirectorySeparatorChar, '\\');
                 targetDirectoryPath += $"\\{additionalPath}";
                 targetDirectoryPath = string.Join("\\", targetDirectoryPath.Split('\\', StringSplitOptions.RemoveEmptyEntries));
             }

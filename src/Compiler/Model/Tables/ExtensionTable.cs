@@ -40,7 +40,7 @@ internal class ExtensionTable : BaseTable<ExtensionRow>
 
             // Maps the extension key to the ProgId. The next line gives the ProgId its description
             // as the key's default value.
-            AddRootRegistry(database, iExtension.Extension, iExtension.ProgramId, iComponent);
+            AddRootRegistry(database, $".{iExtension.Extension}", iExtension.ProgramId, iComponent);
             AddRootRegistry(database, iExtension.ProgramId, iExtension.Description, iComponent);
             // With no icon, "[#key]" resolves at install time to the installed path of the handler
             // file. This works because FileTable gives a file and its component the same key.

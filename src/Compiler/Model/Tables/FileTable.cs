@@ -101,7 +101,7 @@ internal class FileTable : BaseTable<FileRow>
                     fileRow.Component_.Directory_ = DirectoryTable.GetDirectory(project, database, iFile, fileInfo!);
                     // A Target rename applies only to a single-file source. Files from a directory
                     // keep their own names.
-                    fileRow.FileName = sourcePathType == PathType.File && !string.IsNullOrEmpty(iFile.Target) ? Path.GetFileName(iFile.Target).GetFileShortName() : Path.GetFileName(file).GetFileShortName();
+                    fileRow.FileName = sourcePathType == PathType.File && !string.IsNullOrEmpty(iFile.Target) ? Path.GetFileName(iFile.Target.Replace('\\', Path.DirectorySeparatorChar)).GetFileShortName() : Path.GetFileName(file).GetFileShortName();
 
                     fileRow.TargetPath = fileRow.FileName;
 

@@ -60,7 +60,7 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
             var targetPath = string.Join(@"\", $"{shortcut.TargetDirectory}\\{shortcut.Target}".Replace("[Manufacturer]", project.Package.Manufacturer).Replace("[ProductName]", project.Package.ProductName).Split(@"\", StringSplitOptions.RemoveEmptyEntries)[..^1]);
             var directory = string.Join(@"\", $"{shortcut.Directory}\\{shortcut.DirectorySubFolder}".Replace("[Manufacturer]", project.Package.Manufacturer).Replace("[ProductName]", project.Package.ProductName).Split(@"\", StringSplitOptions.RemoveEmptyEntries));
 
-            var targetFileName = Path.GetFileName(shortcut.Target);
+            var targetFileName = Path.GetFileName(shortcut.Target.Replace('\\', Path.DirectorySeparatorChar));
             // A target must match both its folder path and its file name, otherwise the build
             // stops.
             var targetFile = database.FileTable.Rows.FirstOrDefault(x => x.Component_?.Directory_.TargetPath == targetPath && x.OriginalFilename == targetFileName) ?? throw new ApplicationException($"The target file specified was not found: '{targetFileName}'. Check the symbolic directory and file name. For URIs the 'targetDirectory' must be empty.");
