@@ -20,6 +20,11 @@ class Program
     internal static bool Licensed { get; set; }
 
     /// <summary>
+    /// Its presence makes the runtime initialise the statics above before Main runs.
+    /// </summary>
+    static Program() { }
+
+    /// <summary>
     /// Gets PelbeTor's own version
     /// </summary>
     internal static Version PelbeTorVersion => Assembly.GetExecutingAssembly().GetName()?.Version ?? new Version(1,0,0);

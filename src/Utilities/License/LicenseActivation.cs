@@ -6,7 +6,10 @@ namespace PelbeTor.Cli.Utilities.License;
 
 internal class LicenseActivation
 {
-    private const string BaseUrl = "https://licensing.example";
+    /// <summary>
+    /// The licensing service; the PELBETOR_LICENSING_URL environment variable points it elsewhere.
+    /// </summary>
+    private static readonly string BaseUrl = Environment.GetEnvironmentVariable("PELBETOR_LICENSING_URL") ?? "https://licensing.example";
 
     internal static async Task Activate(string orgId, string? alias)
     {
