@@ -9,7 +9,7 @@ namespace PelbeTor.Cli.Tests;
 /// </summary>
 internal static class Pelbetor
 {
-    public static string Program => Path.Join(AppContext.BaseDirectory, "pelbetor.dll");
+    public static string ProgramPath => Path.Join(AppContext.BaseDirectory, "pelbetor.dll");
 
     public static string NewFolder()
     {
@@ -35,7 +35,7 @@ internal static class Pelbetor
             RedirectStandardOutput = true,
             RedirectStandardError = true,
         };
-        start.ArgumentList.Add(Program);
+        start.ArgumentList.Add(ProgramPath);
         foreach (var arg in args) start.ArgumentList.Add(arg);
         foreach (var (key, value) in environment ?? new Dictionary<string, string>()) start.Environment[key] = value;
         return Process.Start(start)!;
