@@ -173,6 +173,16 @@ public class BuildTests
               - name: App
                 target: App.exe
                 iconSource: missing.ico
+            registry:
+              - key: Software\Acme
+                value: v
+                property: PROP
+            customActions:
+              - action: Deferred
+                executionContext: [InScript]
+                scheduleType: FirstSequence
+                source: S
+                target: T
             """);
         var dialog = """
             dialog:
@@ -183,6 +193,7 @@ public class BuildTests
                 nextControl: Nowhere
               - type: Text
                 name: A
+                property: 1bad
             """;
         Write(folder, "dialogs/OneDialog.yaml", dialog);
         Write(folder, "dialogs/TwoDialog.yaml", dialog);
@@ -198,7 +209,25 @@ public class BuildTests
         Assert.Contains("Dialogs: The control name 'SameDlg.A' is duplicated.", output);
         Assert.Contains("The nextControl 'Nowhere' declared in 'SameDlg.A' does not exist.", output);
         Assert.Contains("Shortcuts[0].IconSource: The 'IconSource' file does not exists:", output);
+        Assert.Contains("Registry[0].Property.Registry[0].Value: A value cannot be specified when a property is associated.", output);
+        Assert.Contains("CustomActions[0].ExecutionContext: InScript (deferred) execution context must set ScheduleType to 'Always'.", output);
+        Assert.Contains("SameDlg.Controls[1].Property: The property name should contain only letters and numbers", output);
         Assert.Contains("There are validation errors. The build was canceled.", output);
         Assert.Empty(Directory.GetFiles(folder, "*.msi"));
+    }
+
+    [Fact]
+    public void StopsOnACompileErrorWithoutADatabase()
+    {
+        var folder = NewFolder();
+        var file = SmallProject(folder);
+        File.WriteAllText(file, File.ReadAllText(file).Replace("package:", "package:\n  properties:\n    ProductName: Twice"));
+
+        var (code, output) = Run(folder, "build");
+
+        Assert.NotEqual(0, code);
+        Assert.Contains("The property name 'ProductName' is not unique.", output);
+        Assert.Empty(Directory.GetFiles(folder, "*.msi"));
+        Assert.False(File.Exists(Path.Join(folder, "MSIDBOPEN_TRANSACT")));
     }
 }
