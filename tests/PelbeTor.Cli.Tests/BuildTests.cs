@@ -14,8 +14,9 @@ public class BuildTests
 
         Assert.True(code == 0, output);
         var msi = Path.Join(folder, "demo-app-installer.msi");
-        Assert.Equal(["App.exe", "Lib.dll"], Rows(msi, "File").Select(r => r[2]).Order());
-        var lib = Rows(msi, "File").Single(r => r[2] == "Lib.dll");
+        var files = Rows(msi, "File");
+        Assert.Equal(["App.exe", "Lib.dll"], files.Select(r => r[2]).Order());
+        var lib = files.Single(r => r[2] == "Lib.dll");
         var libComponent = Rows(msi, "Component").Single(r => r[0] == lib[1]);
         var libDirectory = Rows(msi, "Directory").Single(r => r[0] == libComponent[2]);
         Assert.Equal(["INSTALLFOLDER", "bin"], libDirectory[1..]);
@@ -130,13 +131,14 @@ public class BuildTests
 
         Assert.True(code == 0, output);
         var msi = Path.Join(folder, "every.msi");
-        Assert.Contains(Rows(msi, "Property"), r => r is ["ProductVersion", "2.3.4"]);
-        Assert.Contains(Rows(msi, "Property"), r => r is ["MYPROP", "hello"]);
+        var properties = Rows(msi, "Property");
+        Assert.Contains(properties, r => r is ["ProductVersion", "2.3.4"]);
+        Assert.Contains(properties, r => r is ["MYPROP", "hello"]);
         var files = Rows(msi, "File");
         Assert.Equal(["App.exe", "Website.url", "appsettings.json"], files.Select(r => r[2].Split('|')[^1]).Order(StringComparer.Ordinal));
         var app = files.Single(r => r[2] == "App.exe")[0];
         var icon = Rows(msi, "Icon").Single()[0];
-        Assert.Contains(Rows(msi, "Property"), r => r is ["ARPPRODUCTICON", _] && r[1] == icon);
+        Assert.Contains(properties, r => r is ["ARPPRODUCTICON", _] && r[1] == icon);
         Assert.Equal("LicenseText", Rows(msi, "Binary").Single()[0]);
         Assert.Contains(Rows(msi, "Control"), r => r is ["MainDlg", "Licence", "ScrollableText", ..] && r[9] == "{\\rtf1 Licence}");
         Assert.Contains(Rows(msi, "ControlEvent"), r => r is ["MainDlg", "Next", "EndDialog", "Return", ..]);

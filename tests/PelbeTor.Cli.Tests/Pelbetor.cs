@@ -48,10 +48,7 @@ internal static class Pelbetor
     {
         using var process = Start(folder, environment, args);
         process.StandardInput.Close();
-        var error = process.StandardError.ReadToEndAsync();
-        var output = process.StandardOutput.ReadToEnd();
-        process.WaitForExit();
-        return (process.ExitCode, output + error.Result);
+        return Collect(process);
     }
 
     /// <summary>The rows of a table of the database, each split at its tabs.</summary>
@@ -68,6 +65,12 @@ internal static class Pelbetor
         var start = new ProcessStartInfo(name) { RedirectStandardOutput = true, RedirectStandardError = true };
         foreach (var arg in args) start.ArgumentList.Add(arg);
         using var process = Process.Start(start)!;
+        return Collect(process);
+    }
+
+    /// <summary>Reads both output streams to the end, then the exit code.</summary>
+    private static (int Code, string Output) Collect(Process process)
+    {
         var error = process.StandardError.ReadToEndAsync();
         var output = process.StandardOutput.ReadToEnd();
         process.WaitForExit();
