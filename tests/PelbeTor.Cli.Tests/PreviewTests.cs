@@ -1,4 +1,5 @@
 using System.Text;
+using PelbeTor.Cli.Utilities.Debouncer;
 using static PelbeTor.Cli.Tests.Pelbetor;
 
 namespace PelbeTor.Cli.Tests;
@@ -42,6 +43,10 @@ public class PreviewTests
         {
             await Until(() => Printed().Contains("Press any key"), Printed);
             await Task.Delay(500);
+            // A save that loses the dialog is reported and the preview waits for the next save.
+            File.WriteAllText(dialogFile, Dialog.Replace("HelloDlg", "RenamedDlg"));
+            await Until(() => Printed().Contains("Dialog not found: HelloDlg"), Printed);
+            await Task.Delay(1000);
             File.WriteAllText(dialogFile, Dialog.Replace("First text", "Second text") + """
 
                   - type: PushButton
@@ -62,12 +67,30 @@ public class PreviewTests
 
         var runs = Printed().Split("Reloading 'HelloDlg' dialog.");
         Assert.Equal(0, process.ExitCode);
-        Assert.Equal(2, runs.Length);
         Assert.Contains("Dialog HelloDlg (370x270): Hello", runs[0]);
         Assert.Contains("Greeting [Text] at 10,20 size 200x15: First text", runs[0]);
         Assert.DoesNotContain("OtherDlg", runs[0]);
-        Assert.Contains("Greeting [Text] at 10,20 size 200x15: Second text", runs[1]);
-        Assert.Contains("Added [PushButton] at 10,50 size 56x17: Added button", runs[1]);
+        Assert.Contains("Greeting [Text] at 10,20 size 200x15: Second text", runs[^1]);
+        Assert.Contains("Added [PushButton] at 10,50 size 56x17: Added button", runs[^1]);
+    }
+
+    [Fact]
+    public async Task ACallMadeWhileTheActionRunsIsStillDebounced()
+    {
+        var debouncer = new Debouncer();
+        var started = new TaskCompletionSource();
+        var release = new TaskCompletionSource();
+        var ran = new List<string>();
+
+        var first = debouncer.DebounceAsync(async () => { started.SetResult(); await release.Task; ran.Add("first"); });
+        await started.Task;
+        var second = debouncer.DebounceAsync(() => { ran.Add("second"); return Task.CompletedTask; });
+        release.SetResult();
+        await first;
+        var third = debouncer.DebounceAsync(() => { ran.Add("third"); return Task.CompletedTask; });
+        await Task.WhenAll(second, third);
+
+        Assert.Equal(["first", "third"], ran);
     }
 
     [Fact]

@@ -161,6 +161,7 @@ internal class InitializationProcessor
 
         // move
         MoveTempDirectory(tempPath, Environment.CurrentDirectory, overwrite);
+        Directory.Delete(tempPath, true);
 
         Log.Success($"\nProcessing template files finished.");
     }
@@ -278,7 +279,8 @@ internal class InitializationProcessor
                 Directory.Delete(destSubDir, true);
             }
 
-            Directory.Move(subDir, destSubDir);
+            // Copies and deletes where the temp folder is on another volume than the target.
+            Microsoft.VisualBasic.FileIO.FileSystem.MoveDirectory(subDir, destSubDir);
         }
     }
 }

@@ -35,6 +35,7 @@ internal class PreviewCommand
     private static FileInfo? _projectFile;
     private static FileInfo? _watchedFile;
     private static string[] _buildArguments = [];
+    private static Task? _keyPress;
 
     static PreviewCommand()
     {
@@ -159,11 +160,19 @@ internal class PreviewCommand
 
         if (cleanUp)
         {
-            await _debouncer.DebounceAsync(async () =>
-                {
-                    await BuildAndPreviewDialog(_cancellationTokenSource.Token);
-                }
-            );
+            try
+            {
+                await _debouncer.DebounceAsync(async () =>
+                    {
+                        await BuildAndPreviewDialog(_cancellationTokenSource.Token);
+                    }
+                );
+            }
+            catch (Exception ex)
+            {
+                // A failed reload is shown and the watch goes on, so the next save tries again.
+                Log.Error(ex.Message);
+            }
         }
         else
         {
@@ -199,11 +208,17 @@ internal class PreviewCommand
         // Set before compiling so every later build logs as a reload.
         _reload = true;
         _isBuilding = true;
-        // Reloads the YAML so the compile sees the edited file.
-        LoadProject();
-        compiler.Compile(installerProject, _dialogName);
+        try
+        {
+            // Reloads the YAML so the compile sees the edited file.
+            LoadProject();
+            compiler.Compile(installerProject, _dialogName);
+        }
+        finally
+        {
+            _isBuilding = false;
+        }
         Console.Write("\n\nPress any key to stop previewing... ");
-        _isBuilding = false;
 
         try
         {
@@ -211,7 +226,8 @@ internal class PreviewCommand
             // whole process.
             await Task.WhenAny(
                 Task.Delay(Timeout.Infinite, cancellationToken),
-                Task.Run(() =>
+                // One key reader serves every preview, so reloads start no other reader.
+                _keyPress ??= Task.Run(() =>
                 {
                     Console.Read();
                     Log.Trace("A key was pressed, ending the process.", breakLine: true);

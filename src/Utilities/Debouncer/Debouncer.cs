@@ -19,6 +19,7 @@ public class Debouncer
     public async Task DebounceAsync(Func<Task> action)
     {
         CancellationTokenSource currentCancellationTokenSource;
+        double timeSinceFirstCall;
         lock (_lock)
         {
             var now = DateTime.UtcNow;
@@ -30,15 +31,15 @@ public class Debouncer
             _delayCancellationTokenSource?.Cancel(); // Cancel the previous delay
             _delayCancellationTokenSource = new CancellationTokenSource();
             currentCancellationTokenSource = _delayCancellationTokenSource;
+            timeSinceFirstCall = (now - _firstCallTime).TotalMilliseconds;
         }
 
         try
         {
-            var timeSinceFirstCall = (DateTime.UtcNow - _firstCallTime).TotalMilliseconds;
             if (timeSinceFirstCall >= _maxWaitMs)
             {
                 Log.Trace($"Debouncer: {nameof(_maxWaitMs)} exceeded ({_maxWaitMs}ms), running immediately.");
-                await ExecuteAndReset(action);
+                await ExecuteAndReset(action, currentCancellationTokenSource);
             }
             else
             {
@@ -49,7 +50,7 @@ public class Debouncer
                 // Execute the action only if the delay wasn't canceled
                 if (!currentCancellationTokenSource.Token.IsCancellationRequested)
                 {
-                    await ExecuteAndReset(action);
+                    await ExecuteAndReset(action, currentCancellationTokenSource);
                 }
                 else
                 {
@@ -64,11 +65,11 @@ public class Debouncer
         catch (Exception ex)
         {
             Log.Error($"Debouncer error: {ex.Message}\n{ex.StackTrace}. Executing action.");
-            await ExecuteAndReset(action);
+            await ExecuteAndReset(action, currentCancellationTokenSource);
         }
     }
 
-    private async Task ExecuteAndReset(Func<Task> action)
+    private async Task ExecuteAndReset(Func<Task> action, CancellationTokenSource cancellationTokenSource)
     {
         Log.Trace("Debouncer: Executin action.");
         await action();
@@ -76,8 +77,12 @@ public class Debouncer
         lock (_lock)
         {
             _firstCallTime = DateTime.MinValue;
-            _delayCancellationTokenSource?.Dispose();
-            _delayCancellationTokenSource = null;
+            // A call made while the action ran keeps its own source.
+            if (_delayCancellationTokenSource == cancellationTokenSource)
+            {
+                _delayCancellationTokenSource?.Dispose();
+                _delayCancellationTokenSource = null;
+            }
         }
     }
 }
