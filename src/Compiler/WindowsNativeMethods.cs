@@ -22,7 +22,7 @@ internal static class WindowsNativeMethods
         out IntPtr phDatabase);
 
     [DllImport("msi.dll")]
-    public static extern object MsiGetDatabaseState(IntPtr hDatabase);
+    public static extern int MsiGetDatabaseState(IntPtr hDatabase);
 
     [DllImport("msi.dll", CharSet = CharSet.Unicode)]
     public static extern uint MsiDatabaseImport(

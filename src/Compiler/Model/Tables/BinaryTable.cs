@@ -47,6 +47,7 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
         /// </summary>
         internal override void Export(string path, bool skip = false)
         {
+            if (skip) return;
             foreach (BinaryRow row in Rows)
             {
                 File.Copy(row.FullPath, Path.Join(path, $"{row.Name}.ibd"));

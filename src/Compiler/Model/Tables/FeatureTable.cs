@@ -86,7 +86,7 @@ internal class FeatureTable : BaseTable<FeatureRow>
             Component = registryComponentId,
             ComponentId = Guid.NewGuid().ToMsiGuid(),
             Directory_ = DirectoryTable.INSTALLFOLDER,
-            Attributes = (int)ComponentAttributes.ComponentAttributesRegistryKeyPath,
+            Attributes = (int)(ComponentAttributes.ComponentAttributesRegistryKeyPath | ComponentAttributes.ComponentAttributes64bit),
             Condition = string.Empty,
             KeyPath = registryComponentId
         };

@@ -86,6 +86,7 @@ internal class IconTable : BaseTable<IconRow>
 
     internal override void Export(string path, bool skip = false)
     {
+        if (skip) return;
         // Copy icons
         foreach (IconRow row in Rows)
         {

@@ -75,7 +75,7 @@ internal class IniFileTable : BaseTable<IniFileRow>
                             FileName = iniRow.FileName,
                             Section = iniRow.Section,
                             Key = iniRow.Key,
-                            Field = 1,
+                            Field = 0,
                             Type = (int)RegLocatorType.msidbLocatorTypeRawValue
                         };
                         database.SignatureTable.Rows.Add(iniLocator.Signature_);

@@ -58,6 +58,7 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
                     ErrorControl = 0x08001, //msidbServiceInstallErrorControlVital | msidbServiceInstallErrorNormal
                     StartName = service.Account,
                     Password = service.Password,
+                    Arguments = service.Arguments,
                     Component_ = executableComponent,
                     Description = service.Description
                 });

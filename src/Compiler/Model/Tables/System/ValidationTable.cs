@@ -1734,7 +1734,9 @@ namespace PelbeTor.Cli.Compiler.Model.Tables.System
                     Table = database.IniLocatorTable.TableName,
                     Column = "Field",
                     Nullable = "Y",
-                    Category = "Formatted",
+                    Category = "Integer",
+                    MinValue = 0,
+                    MaxValue = 32767,
                     Description = "The field in the .ini line. If Field is Null or 0, then the entire line is read. This must be a non-negative number."
                 },
                 new ValidationRow
@@ -1801,8 +1803,9 @@ namespace PelbeTor.Cli.Compiler.Model.Tables.System
                     Column = "Action",
                     Nullable = "N",
                     Category = "Integer",
-                    MinValue = 0,
-                    MaxValue = 3,
+                    MinValue = 2,
+                    MaxValue = 4,
+                    Set = @"2;4",
                     Description = "Action to perform on the INI entry."
                 },
                 new ValidationRow
@@ -1904,7 +1907,8 @@ namespace PelbeTor.Cli.Compiler.Model.Tables.System
                     Nullable = "Y",
                     Category = "Integer",
                     MinValue = 1,
-                    MaxValue = 3,
+                    MaxValue = 7,
+                    Set = @"1;3;7",
                     Description = "Window show command for the shortcut."
                 },
                 new ValidationRow
@@ -2157,6 +2161,14 @@ namespace PelbeTor.Cli.Compiler.Model.Tables.System
                     Nullable = "N",
                     Set = @"Y;N",
                     Description = "Whether the column is nullable"
+                },
+                new ValidationRow
+                {
+                    Table = this.TableName,
+                    Column = "Set",
+                    Nullable = "Y",
+                    Category = "Text",
+                    Description = "Set of values that are permitted"
                 },
                 new ValidationRow
                 {
