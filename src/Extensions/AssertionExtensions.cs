@@ -95,7 +95,7 @@ internal static class StringExtensions
             Output.Log.Warning($"Make sure '{fileName}' is a file without extension otherwise there is a misconfigured File entry. ");
 
         // File name (8 chars max) + "." + extension (3 or fewer chars)
-        if (fileName.Length <= 12) return fileName;
+        if (Path.GetFileNameWithoutExtension(fileName).Length <= 8 && extension.Length <= 4) return fileName;
 
         // ".json" becomes ".jso", so the short part is at most 8 characters plus a 4-character
         // extension with its dot.
@@ -136,6 +136,9 @@ internal static class StringExtensions
     internal static string GetId(this string source, int length = 30)
     {
         Output.Log.Trace($"Generating ID for '{source}': {length} length", true);
+        // No random part can make an ID start with a letter when the source does not.
+        if (!char.IsAsciiLetter(source[0]))
+            throw new ArgumentException($"The ID source must start with a letter: '{source}'.", nameof(source));
         string actionId;
 
         do
@@ -238,14 +241,14 @@ internal static class StringExtensions
     public static bool IsFileOrDirectoryExcluded(this IEnumerable<string> excluded, InstallerProject project,
         InstallerFile installerFile, FileInfo fileInfo)
     {
-        // Compares by prefix on full paths, so an excluded "bin" also matches a sibling such as
-        // "binaries".
+        // Compares whole path segments, so an excluded "bin" matches "bin" and what it holds, not a
+        // sibling such as "binaries".
         return excluded.Any(x =>
-            fileInfo.FullName.StartsWith(new FileInfo(Path.Join(
+            (fileInfo.FullName + Path.DirectorySeparatorChar).StartsWith(Path.TrimEndingDirectorySeparator(new FileInfo(Path.Join(
                     project.ProjectRootDirectory,
                     installerFile.Source,
                     x
-                )).FullName)
+                )).FullName) + Path.DirectorySeparatorChar)
         );
     }
 
@@ -312,9 +315,8 @@ internal static class ValidationExtensions
         string pattern = "^[A-Za-z][A-Za-z0-9]*$";
         string filename = icon.Name;
 
-        // Cutting 4 characters assumes a ".ico" name; a name shorter than 4 characters throws
-        // here.
-        if (!Regex.IsMatch(filename[..^4], pattern)) // Drop extension ".ico"
+        // Cutting 4 characters assumes a ".ico" name; a shorter name is checked whole.
+        if (!Regex.IsMatch(filename[..^Math.Min(4, filename.Length)], pattern)) // Drop extension ".ico"
         {
             validations.Add(new ValidationResult(
                 $"The 'IconSource' file name must contain letters and numbers only, no space, and start with a letter: {icon.Name}",

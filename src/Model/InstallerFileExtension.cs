@@ -66,9 +66,9 @@ public class InstallerFileExtension : IValidatableObject
 			}
 
 			const string regex = @"^[A-Za-z][A-Za-z0-9]*$"; //Windows Installer Identifier
-			// Strips the last four characters, which are ".ico" when the check above passes. If
-			// the name is shorter than four characters, this slice throws.
-			if (!Regex.IsMatch( icoPath.Name[..^4], regex ))
+			// Strips the last four characters, which are ".ico" when the check above passes. A
+			// name shorter than four characters is checked whole.
+			if (!Regex.IsMatch( icoPath.Name[..^Math.Min( 4, icoPath.Name.Length )], regex ))
 			{
 				list.Add(
 					new ValidationResult(

@@ -20,6 +20,9 @@ public class BuildTests
         var libComponent = Rows(msi, "Component").Single(r => r[0] == lib[1]);
         var libDirectory = Rows(msi, "Directory").Single(r => r[0] == libComponent[2]);
         Assert.Equal(["INSTALLFOLDER", "bin"], libDirectory[1..]);
+        // The InstallFolder value is written in the 64-bit view that its locator searches.
+        var installFolderComponent = Rows(msi, "Registry").Single(r => r[3] == "InstallFolder")[5];
+        Assert.Equal("260", Rows(msi, "Component").Single(r => r[0] == installFolderComponent)[3]);
         Assert.Equal(["1", "2", "", "#Media1.cab"], Rows(msi, "Media").Single()[..4]);
         Assert.Contains(Rows(msi, "Property"), r => r is ["ProductVersion", "1.2.3"]);
 
@@ -37,6 +40,8 @@ public class BuildTests
         var folder = NewFolder();
         Write(folder, "app/App.exe", "main");
         Write(folder, "app/skip.log", "skipped");
+        Write(folder, "app/cache/c.tmp", "skipped");
+        Write(folder, "app/cachedata/kept.txt", "kept");
         Write(folder, "extra/settings.json", "{}");
         Write(folder, "assets/appicon.ico", "\0\0\u0001\0");
         Write(folder, "assets/License.rtf", "{\\rtf1 Licence}\n");
@@ -73,7 +78,7 @@ public class BuildTests
             files:
               - source: app
                 installFolder: true
-                exclude: [skip.log]
+                exclude: [skip.log, cache]
               - source: extra/settings.json
                 targetDirectory: CommonAppDataFolder
                 target: '[Manufacturer]\[ProductName]\appsettings.json'
@@ -86,6 +91,7 @@ public class BuildTests
               - name: EverySvc
                 displayName: Every Service
                 executable: App.exe
+                arguments: --service
             iniFiles:
               - filename: every.ini
                 sections:
@@ -135,14 +141,16 @@ public class BuildTests
         Assert.Contains(properties, r => r is ["ProductVersion", "2.3.4"]);
         Assert.Contains(properties, r => r is ["MYPROP", "hello"]);
         var files = Rows(msi, "File");
-        Assert.Equal(["App.exe", "Website.url", "appsettings.json"], files.Select(r => r[2].Split('|')[^1]).Order(StringComparer.Ordinal));
+        Assert.Equal(["App.exe", "Website.url", "appsettings.json", "kept.txt"], files.Select(r => r[2].Split('|')[^1]).Order(StringComparer.Ordinal));
         var app = files.Single(r => r[2] == "App.exe")[0];
         var icon = Rows(msi, "Icon").Single()[0];
         Assert.Contains(properties, r => r is ["ARPPRODUCTICON", _] && r[1] == icon);
         Assert.Equal("LicenseText", Rows(msi, "Binary").Single()[0]);
         Assert.Contains(Rows(msi, "Control"), r => r is ["MainDlg", "Licence", "ScrollableText", ..] && r[9] == "{\\rtf1 Licence}");
         Assert.Contains(Rows(msi, "ControlEvent"), r => r is ["MainDlg", "Next", "EndDialog", "Return", ..]);
-        Assert.Equal(["EverySvc", "Every Service"], Rows(msi, "ServiceInstall").Single()[1..3]);
+        var service = Rows(msi, "ServiceInstall").Single();
+        Assert.Equal(["EverySvc", "Every Service"], service[1..3]);
+        Assert.Equal("--service", service[10]);
         Assert.Equal(["every.ini", "WindowsFolder", "Main", "Server", "[MYPROP]"], Rows(msi, "IniFile").Single()[1..6]);
         Assert.Equal(["=-*EVERY_HOME", "[INSTALLFOLDER]"], Rows(msi, "Environment").Single()[1..3]);
         Assert.Contains(Rows(msi, "CustomAction"), r => r is ["SetSomething", "51", "SOMEPROP", "1", ..]);

@@ -31,10 +31,13 @@ public class RulesTests
                 defaultValue: Default Name
               - name: Text
                 defaultValue: Default Text
+              - name: Blank
+                defaultValue:
             package:
               productName: $<Name>
               description: $<Text> and $<Text>
               manufacturer: $<Unknown>
+              version: 1.0.0$<Blank>
             """);
 
         var project = YamlLoader.LoadProject(file, ["Name=a$1"]);
@@ -42,6 +45,7 @@ public class RulesTests
         Assert.Equal("a$1", project.Package.ProductName);
         Assert.Equal("Default Text and Default Text", project.Package.Description);
         Assert.Equal("$<Unknown>", project.Package.Manufacturer);
+        Assert.Equal("1.0.0", project.Package.Version.ToString());
         Assert.Equal(folder, project.ProjectRootDirectory);
     }
 
@@ -81,5 +85,7 @@ public class RulesTests
     {
         Assert.Equal("short.txt", "short.txt".GetFileShortName());
         Assert.Matches(@"^[a-z][a-z0-9_]{7}\.jso\|averylongname\.json$", "averylongname.json".GetFileShortName());
+        Assert.Matches(@"^[a-z][a-z0-9_]{7}\.x\|longername\.x$", "longername.x".GetFileShortName());
+        Assert.Matches(@"^[a-z][a-z0-9_]{7}\|twelvechars1$", "twelvechars1".GetFileShortName());
     }
 }

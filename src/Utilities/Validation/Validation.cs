@@ -13,15 +13,14 @@ internal class Validation
         public int GetHashCode(object? obj) => RuntimeHelpers.GetHashCode(obj!);
     }
 
-    public static IList<ValidationResult> ValidateRecursively(object obj, string path = "", HashSet<int>? visited = null)
+    public static IList<ValidationResult> ValidateRecursively(object obj, string path = "", HashSet<object>? visited = null)
     {
         var results = new List<ValidationResult>();
         if (obj == null) return results;
 
-        visited ??= new HashSet<int>();
-        var objHash = RuntimeHelpers.GetHashCode(obj);
-        if (visited.Contains(objHash)) return results;
-        visited.Add(objHash);
+        visited ??= new HashSet<object>(ReferenceEqualityComparer.Instance);
+        if (visited.Contains(obj)) return results;
+        visited.Add(obj);
 
         var context = new ValidationContext(obj);
         var localResults = new List<ValidationResult>();

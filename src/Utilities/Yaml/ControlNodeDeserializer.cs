@@ -3,6 +3,7 @@ using PelbeTor.Cli.Model.Interfaces;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using YamlDotNet.Core;
+using YamlDotNet.Core.Events;
 using YamlDotNet.Serialization;
 using YamlDotNet.Serialization.NamingConventions;
 
@@ -29,18 +30,23 @@ internal class ControlNodeDeserializer : INodeDeserializer
         if (!typeof(IInstallerUIControlNode).IsAssignableFrom(expectedType) && expectedType != typeof(object))
             return false;
 
-        // Expect a mapping with a single key like "Line"
+        // Expect a mapping with a single key like "Line"; a scalar or sequence is left unread for
+        // the other deserializers.
+        if (!parser.Accept<MappingStart>(out _))
+            return false;
         if (nestedObjectDeserializer(parser, typeof(Dictionary<object, object>)) is not Dictionary<object, object> wrapper)
             return false;
 
         // Only the first key names the control kind. Any further keys in the wrapper are ignored.
         var nodeTypeKey = wrapper.Keys.FirstOrDefault();
+        // The mapping is read by now, so a plain object keeps it as it is.
+        value = expectedType == typeof(object) ? wrapper : null;
         if (nodeTypeKey is null)
-            return false;
+            return value != null;
 
         // Keys match property names case-insensitively. A repeated key keeps its last value.
         var controlProps = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-        foreach (var kv in ((IEnumerable<KeyValuePair<object, object>>)wrapper[nodeTypeKey]))
+        foreach (var kv in ((IEnumerable<KeyValuePair<object, object>>?)wrapper[nodeTypeKey] ?? []))
         {
             controlProps[ kv.Key?.ToString()??string.Empty ] = kv.Value;
         }
@@ -56,7 +62,7 @@ internal class ControlNodeDeserializer : INodeDeserializer
         };
 
         if (nodeType == null)
-            return false;
+            return value != null;
 
         // Create instance and populate
         var control = GetUIControlInstance(nodeType);

@@ -117,11 +117,11 @@ internal static class YamlLoader
 
             // Pattern for the literal placeholder $<Name>; for an argument named Version it
             // matches $<Version>.
-            var occurrence = $"\\$\\<{definedArg.Name}\\>";
+            var occurrence = $"\\$\\<{Regex.Escape(definedArg.Name)}\\>";
             var count = Regex.Count(yaml, occurrence);
             // "$" is doubled because Regex.Replace reads "$" in a replacement as a substitution
             // token. With the doubling, "a$1" is inserted as written.
-            yaml = Regex.Replace(yaml, occurrence, value?.Replace("$", "$$"));
+            yaml = Regex.Replace(yaml, occurrence, value?.Replace("$", "$$") ?? string.Empty);
             Log.Trace($"Build argument '{definedArg.Name}' had {count} ocurrence(s)");
            
         }

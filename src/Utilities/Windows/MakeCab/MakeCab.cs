@@ -52,10 +52,11 @@ internal static class MakeCab
 
         process.Start();
 
-        // Both redirected streams are read to the end before waiting. The exit code is checked
-        // only after makecab has finished.
+        // Both redirected streams are read to the end before waiting, standard error alongside, so
+        // neither pipe fills. The exit code is checked only after makecab has finished.
+        Task<string> errorReading = process.StandardError.ReadToEndAsync();
         string output = process.StandardOutput.ReadToEnd();
-        string error = process.StandardError.ReadToEnd();
+        string error = errorReading.Result;
 
         process.WaitForExit();
 
