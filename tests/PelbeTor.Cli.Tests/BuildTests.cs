@@ -17,12 +17,13 @@ public class BuildTests
         var files = Rows(msi, "File");
         Assert.Equal(["App.exe", "Lib.dll"], files.Select(r => r[2]).Order());
         var lib = files.Single(r => r[2] == "Lib.dll");
-        var libComponent = Rows(msi, "Component").Single(r => r[0] == lib[1]);
+        var components = Rows(msi, "Component");
+        var libComponent = components.Single(r => r[0] == lib[1]);
         var libDirectory = Rows(msi, "Directory").Single(r => r[0] == libComponent[2]);
         Assert.Equal(["INSTALLFOLDER", "bin"], libDirectory[1..]);
         // The InstallFolder value is written in the 64-bit view that its locator searches.
         var installFolderComponent = Rows(msi, "Registry").Single(r => r[3] == "InstallFolder")[5];
-        Assert.Equal("260", Rows(msi, "Component").Single(r => r[0] == installFolderComponent)[3]);
+        Assert.Equal("260", components.Single(r => r[0] == installFolderComponent)[3]);
         Assert.Equal(["1", "2", "", "#Media1.cab"], Rows(msi, "Media").Single()[..4]);
         Assert.Contains(Rows(msi, "Property"), r => r is ["ProductVersion", "1.2.3"]);
 

@@ -80,7 +80,7 @@ public class Debouncer
             // A call made while the action ran keeps its own source.
             if (_delayCancellationTokenSource == cancellationTokenSource)
             {
-                _delayCancellationTokenSource?.Dispose();
+                cancellationTokenSource.Dispose();
                 _delayCancellationTokenSource = null;
             }
         }
