@@ -67,7 +67,7 @@ internal static class YamlLoader
         foreach (var dialog in project.Dialogs ?? [])
         {
             // Dialog sources are resolved relative to the folder holding the project file.
-            var sourceDialogFile = DotNetPath.Join(new DirectoryInfo(path).Parent.FullName,dialog.Source);
+            var sourceDialogFile = Path.Join(new DirectoryInfo(path).Parent.FullName,dialog.Source);
             var sourceType = sourceDialogFile.GetPathType();
             switch(sourceType)
             {

@@ -39,11 +39,11 @@ internal static class MakeCab
             // working directory set below, so files must already sit there under those names.
             ddfSb.AppendLine($"{file.File}");
         }
-        File.WriteAllText(DotNetPath.Join(directory, "package.ddf"), ddfSb.ToString());
+        File.WriteAllText(Path.Join(directory, "package.ddf"), ddfSb.ToString());
 
         using var process = new Process();
         process.StartInfo.FileName = "makecab.exe"; // Ensure makecab.exe is in PATH
-        process.StartInfo.Arguments = $"/F \"{DotNetPath.Join(directory,"package.ddf")}\"";
+        process.StartInfo.Arguments = $"/F \"{Path.Join(directory,"package.ddf")}\"";
         process.StartInfo.RedirectStandardOutput = true;
         process.StartInfo.RedirectStandardError = true;
         process.StartInfo.UseShellExecute = false;
