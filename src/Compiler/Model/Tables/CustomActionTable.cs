@@ -69,18 +69,18 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
             Rows.AddRange([
                 // --------------------------------------------
                 // Add PREVIOUSINSTALLFOLDER to CustomAction table
-                new CustomActionRow { Action = "SET_INSTALLFOLDER" , Type = 51, Source = "INSTALLFOLDER" , Target = "[PREVIOUSINSTALLFOLDER]" },
+                new CustomActionRow { Action = "SET_INSTALLFOLDER" , Type = (int)InstallerCustomActionSourceType.Property, Source = "INSTALLFOLDER" , Target = "[PREVIOUSINSTALLFOLDER]" },
                 // --------------------------------------------
                 // Text change on welcome and verify screen when upgrading (after cost finalize)
-                new CustomActionRow { Action = "SET_WELCOMEDLG_TEXT" , Type = 51, Source = "WELCOMEDLG_TEXT" , Target = "The Setup Wizard will upgrade [ProductName] on your computer. Click Next to continue or Cancel to exit the Setup Wizard." },
-                new CustomActionRow { Action = "SET_VERIFYDLG_TEXT" , Type = 51, Source = "VERIFYDLG_TEXT" , Target = "Click Upgrade to begin the upgrade. Click Back to review or change any of your upgrade settings. Click Cancel to exit the wizard." },
-                new CustomActionRow { Action = "SET_VERIFYDLG_BUTTON" , Type = 51, Source = "VERIFYDLG_BUTTON" , Target = "Upgrade" },
-                new CustomActionRow { Action = "SET_VERIFYDLG_TITLEINSTALL" , Type = 51, Source = "VERIFYDLG_TITLE" , Target = "{\\PelbeTor_Font_Title}Ready to install [ProductName]" },
-                new CustomActionRow { Action = "SET_VERIFYDLG_TITLE" , Type = 51, Source = "VERIFYDLG_TITLE" , Target = "{\\PelbeTor_Font_Title}Ready to upgrade [ProductName]" },
-                new CustomActionRow { Action = "SET_PROGRESSDLG_TITLE_INSTALL" , Type = 51, Source = "PROGRESSDLG_TITLE" , Target = "{\\PelbeTor_Font_Title}Installing [ProductName]" },
-                new CustomActionRow { Action = "SET_PROGRESSDLG_TITLE" , Type = 51, Source = "PROGRESSDLG_TITLE" , Target = "{\\PelbeTor_Font_Title}Upgrading [ProductName]" },
-                new CustomActionRow { Action = "SET_PROGRESSDLG_TEXT_INSTALL" , Type = 51, Source = "PROGRESSDLG_TEXT" , Target = "Please wait while the Setup Wizard installs [ProductName]." },
-                new CustomActionRow { Action = "SET_PROGRESSDLG_TEXT" , Type = 51, Source = "PROGRESSDLG_TEXT" , Target = "Please wait while the Setup Wizard upgrades [ProductName]." },
+                new CustomActionRow { Action = "SET_WELCOMEDLG_TEXT" , Type = (int)InstallerCustomActionSourceType.Property, Source = "WELCOMEDLG_TEXT" , Target = "The Setup Wizard will upgrade [ProductName] on your computer. Click Next to continue or Cancel to exit the Setup Wizard." },
+                new CustomActionRow { Action = "SET_VERIFYDLG_TEXT" , Type = (int)InstallerCustomActionSourceType.Property, Source = "VERIFYDLG_TEXT" , Target = "Click Upgrade to begin the upgrade. Click Back to review or change any of your upgrade settings. Click Cancel to exit the wizard." },
+                new CustomActionRow { Action = "SET_VERIFYDLG_BUTTON" , Type = (int)InstallerCustomActionSourceType.Property, Source = "VERIFYDLG_BUTTON" , Target = "Upgrade" },
+                new CustomActionRow { Action = "SET_VERIFYDLG_TITLEINSTALL" , Type = (int)InstallerCustomActionSourceType.Property, Source = "VERIFYDLG_TITLE" , Target = "{\\PelbeTor_Font_Title}Ready to install [ProductName]" },
+                new CustomActionRow { Action = "SET_VERIFYDLG_TITLE" , Type = (int)InstallerCustomActionSourceType.Property, Source = "VERIFYDLG_TITLE" , Target = "{\\PelbeTor_Font_Title}Ready to upgrade [ProductName]" },
+                new CustomActionRow { Action = "SET_PROGRESSDLG_TITLE_INSTALL" , Type = (int)InstallerCustomActionSourceType.Property, Source = "PROGRESSDLG_TITLE" , Target = "{\\PelbeTor_Font_Title}Installing [ProductName]" },
+                new CustomActionRow { Action = "SET_PROGRESSDLG_TITLE" , Type = (int)InstallerCustomActionSourceType.Property, Source = "PROGRESSDLG_TITLE" , Target = "{\\PelbeTor_Font_Title}Upgrading [ProductName]" },
+                new CustomActionRow { Action = "SET_PROGRESSDLG_TEXT_INSTALL" , Type = (int)InstallerCustomActionSourceType.Property, Source = "PROGRESSDLG_TEXT" , Target = "Please wait while the Setup Wizard installs [ProductName]." },
+                new CustomActionRow { Action = "SET_PROGRESSDLG_TEXT" , Type = (int)InstallerCustomActionSourceType.Property, Source = "PROGRESSDLG_TEXT" , Target = "Please wait while the Setup Wizard upgrades [ProductName]." },
             ]);
             // Each action is scheduled in both sequences, so the texts are set whether or not the
             // UI sequence runs.

@@ -1,3 +1,4 @@
+using PelbeTor.Cli.Compiler.Model.Tables.Enums;
 using PelbeTor.Cli.Extensions;
 using PelbeTor.Cli.Model;
 using System.ComponentModel.DataAnnotations;
@@ -38,7 +39,7 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
                     Environment = StringExtensions.GetId(source: "env"),
                     Name = environment.RecordName,
                     Value = environment.RecordValue,
-                    Component_ = new ComponentRow { Component = StringExtensions.GetId(source: "env"), ComponentId = Guid.NewGuid().ToMsiGuid(), Attributes = 256, Directory_ = DirectoryTable.INSTALLFOLDER, }
+                    Component_ = new ComponentRow { Component = StringExtensions.GetId(source: "env"), ComponentId = Guid.NewGuid().ToMsiGuid(), Attributes = (int)ComponentAttributes.ComponentAttributes64bit, Directory_ = DirectoryTable.INSTALLFOLDER, }
                 };
                 database.ComponentTable.Rows.Add(envItem.Component_);
                 database.FeatureComponentsTable.Rows.Add(

@@ -120,7 +120,7 @@ internal class FeatureTable : BaseTable<FeatureRow>
             Root = (int)RegistryRootKey.msidbRegistryRootLocalMachine,
             Key = registryKeyPathInstallFolder,
             Name = "InstallFolder",
-            Type = (RegLocatorType)((int)RegLocatorType.msidbLocatorTypeRawValue | 16)
+            Type = RegLocatorType.msidbLocatorTypeRawValue | RegLocatorType.msidbLocatorType64bit
         });
 
         // WiX seems to add this by default to the installer.

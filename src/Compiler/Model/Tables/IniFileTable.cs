@@ -76,7 +76,7 @@ internal class IniFileTable : BaseTable<IniFileRow>
                             Section = iniRow.Section,
                             Key = iniRow.Key,
                             Field = 0,
-                            Type = (int)RegLocatorType.msidbLocatorTypeRawValue
+                            Type = (int)IniLocatorRowType.RawValue
                         };
                         database.SignatureTable.Rows.Add(iniLocator.Signature_);
                         database.IniLocatorTable.Rows.Add(iniLocator);

@@ -44,7 +44,7 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
                         Component = id,
                         ComponentId = Guid.NewGuid().ToMsiGuid(),
                         Directory_ = DirectoryTable.INSTALLFOLDER,
-                        Attributes = 260,
+                        Attributes = (int)(ComponentAttributes.ComponentAttributesRegistryKeyPath | ComponentAttributes.ComponentAttributes64bit),
                         KeyPath = id
                     }
                 };

@@ -1,3 +1,4 @@
+using PelbeTor.Cli.Compiler.Model.Tables.Enums;
 using PelbeTor.Cli.Extensions;
 using PelbeTor.Cli.Model;
 
@@ -101,7 +102,7 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
                     Component = fileRowId,
                     ComponentId = Guid.NewGuid().ToMsiGuid(),
                     Directory_ = DirectoryTable.INSTALLFOLDER,
-                    Attributes = 256,
+                    Attributes = (int)ComponentAttributes.ComponentAttributes64bit,
                     Condition = string.Empty,
                     KeyPath = fileRowId
                 },

@@ -59,9 +59,9 @@ namespace PelbeTor.Cli.Compiler.Model.Tables.System
                 new SummaryInformationRow { PropertyId = SummaryInfoProperties.LastPrinted, Value = $"{DateTime.UtcNow:yyyy/MM/dd HH:mm:ss}" },
                 new SummaryInformationRow { PropertyId = SummaryInfoProperties.CreateTimeDate, Value = $"{DateTime.UtcNow:yyyy/MM/dd HH:mm:ss}" },
                 new SummaryInformationRow { PropertyId = SummaryInfoProperties.LastSaveTimeDate, Value = $"{DateTime.UtcNow:yyyy/MM/dd HH:mm:ss}" },
-                new SummaryInformationRow { PropertyId = SummaryInfoProperties.PageCount, Value = $"{405}" },
-                new SummaryInformationRow { PropertyId = SummaryInfoProperties.WordCount, Value = $"{2}" },
-                new SummaryInformationRow { PropertyId = SummaryInfoProperties.CharacterCount, Value = $"{0}" },
+                new SummaryInformationRow { PropertyId = SummaryInfoProperties.PageCount, Value = "405" },
+                new SummaryInformationRow { PropertyId = SummaryInfoProperties.WordCount, Value = $"{(int)SummaryInfoWordCoundAttributes.SourceCompressed}" },
+                new SummaryInformationRow { PropertyId = SummaryInfoProperties.CharacterCount, Value = "0" },
                 new SummaryInformationRow { PropertyId = SummaryInfoProperties.CreatingApplication, Value = $"PelbeTor {Program.PelbeTorVersion}{(Program.Licensed ? "" : " (Free license: for free and non-commercial projects only)")}" },
                 new SummaryInformationRow { PropertyId = SummaryInfoProperties.Security, Value = "2" }
             ]);
