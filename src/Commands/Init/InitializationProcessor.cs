@@ -68,8 +68,8 @@ internal class InitializationProcessor
         if (!string.IsNullOrEmpty(embeddedTemplate))
         {
             Log.Information($"\nTemplate is an embedded option: '{embeddedTemplate}'\n");
-            byte[] urlTemplate2 = TemplatesData.Deserialize(embeddedTemplate);
-            memStream = new MemoryStream(urlTemplate2);
+            byte[] embeddedTemplateData = TemplatesData.Deserialize(embeddedTemplate);
+            memStream = new MemoryStream(embeddedTemplateData);
         }
 
         // Only tried when the name is not an embedded one, so an embedded name always wins over a

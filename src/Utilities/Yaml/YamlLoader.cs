@@ -84,16 +84,16 @@ internal static class YamlLoader
                     var matchingFiles = Directory.GetFiles(sourceDialogFile, "*Dialog.yaml");
                     foreach (var matchingFile in matchingFiles)
                     {
-                        var dlg1 = Load<InstallerUI>(matchingFile);
-                        dlg1.OriginalPath = matchingFile;
-                        project.ResolvedDialogs.Add(dlg1);
+                        var matchingDialog = Load<InstallerUI>(matchingFile);
+                        matchingDialog.OriginalPath = matchingFile;
+                        project.ResolvedDialogs.Add(matchingDialog);
                     }
                     break;
                 default:
                     throw new ApplicationException($"The path specified is invalid: '{sourceDialogFile}'"); // unknown or non-existant
             }
         }
-        project.ProjectRootDirectory = Path.GetDirectoryName(path) ?? throw new ApplicationException($"Unable to find parent directory for: '{path}'"); ;
+        project.ProjectRootDirectory = Path.GetDirectoryName(path) ?? throw new ApplicationException($"Unable to find parent directory for: '{path}'");
         return project;
     }
 

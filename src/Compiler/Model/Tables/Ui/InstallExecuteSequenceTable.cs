@@ -33,7 +33,7 @@ internal class InstallExecuteSequenceTable : BaseTable<InstallExecuteSequenceRow
     /// example CostFinalize at 1000 and MigrateFeatureStates at 1200.
     /// </summary>
     private int AfterCostFinalizeSequence = 1001;
-    private int AfterInstallValidate = 1401;
+    private int AfterInstallValidateSequence = 1401;
     private int AfterInstallInitializeSequence = 1550;
     /// <summary>
     /// Counts down from just below InstallFinalize at 6600, so the action added last runs first,
@@ -87,14 +87,14 @@ internal class InstallExecuteSequenceTable : BaseTable<InstallExecuteSequenceRow
         {
             Action = action,
             Condition = condition,
-            Sequence = AfterInstallValidate
+            Sequence = AfterInstallValidateSequence
         });
         
-        AfterInstallValidate++;
+        AfterInstallValidateSequence++;
 
         // Slots 1401 to 1498 work without an error; the call that gets 1499 adds its row and then
         // throws, keeping clear of InstallInitialize at 1500.
-        if (AfterInstallValidate >= 1500)
+        if (AfterInstallValidateSequence >= 1500)
         {
             throw new ApplicationException(
                 "The number of supported custom actions after 'AfterInstallValidate' was exceeded.");
