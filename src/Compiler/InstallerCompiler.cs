@@ -183,7 +183,7 @@ internal class InstallerCompiler: IDisposable
     {
         Output.Log.Trace("Importing intermediate files into MSI.", breakLine: true);
 
-        var files = Directory.GetFiles(Path.Join(BuildRootPath, "data"), "*", SearchOption.AllDirectories).ToArray();
+        var files = Directory.GetFiles(Path.Join(BuildRootPath, "data"), "*", SearchOption.AllDirectories);
 
         string[] types = [".idt", ".ibd"];
 

@@ -139,19 +139,19 @@ internal static class StringExtensions
         // No random part can make an ID start with a letter when the source does not.
         if (!char.IsAsciiLetter(source[0]))
             throw new ArgumentException($"The ID source must start with a letter: '{source}'.", nameof(source));
-        string actionId;
+        string id;
 
         do
         {
             // Keeps the first 3 characters of the source, so the source must be at least 3
             // characters long, or the range throws. With the default length of 30 this adds 27
             // random characters.
-            actionId = source[..3] + RandomString(length - 3);
-        } while (_installationId.ContainsKey(actionId) || !char.IsAsciiLetter(actionId[0])); // Must start with a letter
+            id = source[..3] + RandomString(length - 3);
+        } while (_installationId.ContainsKey(id) || !char.IsAsciiLetter(id[0])); // Must start with a letter
 
         // Recorded where the loop above looks, so an ID is never given twice.
-        _installationId.Add(actionId, source);
-        return actionId;
+        _installationId.Add(id, source);
+        return id;
     }
 
     /// <summary>
@@ -173,8 +173,7 @@ internal static class StringExtensions
     {
         // 63 characters in all: letters, underscore and digits, so about 1 draw in 6 gives a first
         // character that the callers reject.
-        const string chars = "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ_012345" +
-                             "6789";
+        const string chars = "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ_0123456789";
 
         StringBuilder stringBuilder = new StringBuilder(length);
 
@@ -332,6 +331,6 @@ internal static class ValidationResultsExtensions
     {
         // Adds an error only when the assertion is false; the members name the fields that the
         // message points at.
-        if (!assertion) validations.Add(new ValidationResult(errorMessage, [..members.ToArray()]));
+        if (!assertion) validations.Add(new ValidationResult(errorMessage, [..members]));
     }
 }

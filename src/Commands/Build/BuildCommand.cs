@@ -82,7 +82,7 @@ pelbetor build msi-package.yaml
                 {
                     // Errors that have member names are shown as a dotted path through the
                     // project. Errors without members show only the message.
-                    if (result.MemberNames.Any((x => !string.IsNullOrEmpty(x))))
+                    if (result.MemberNames.Any(x => !string.IsNullOrEmpty(x)))
                     {
                         Log.Error(
                             $"{string.Join('.', result.MemberNames.FormatMemberNames(project))}: {result.ErrorMessage}");

@@ -39,7 +39,7 @@ internal class PreviewCommand
 
     static PreviewCommand()
     {
-        Command command = new("preview")
+        Command = new Command("preview")
         {
             Arguments =
             {
@@ -74,8 +74,7 @@ internal class PreviewCommand
                 """
         };
 
-        PreviewCommand.Command = command;
-        PreviewCommand.Command.SetAction(PreviewAction);
+        Command.SetAction(PreviewAction);
 
     }
 

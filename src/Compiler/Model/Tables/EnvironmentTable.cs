@@ -34,7 +34,7 @@ namespace PelbeTor.Cli.Compiler.Model.Tables
             {
                 // Each variable gets its own component and id, both generated with the "env"
                 // prefix.
-                var envItem = new Tables.EnvironmentRow()
+                var envItem = new EnvironmentRow()
                 {
                     Environment = StringExtensions.GetId(source: "env"),
                     Name = environment.RecordName,

@@ -31,14 +31,13 @@ internal class FeatureTable : BaseTable<FeatureRow>
     // https://learn.microsoft.com/en-us/windows/win32/msi/feature-table
     // No more than 16 features can be displayed in the top-level menu of the installation UI due to limitations in the control used to display them.
     public FeatureTable()
-        => (DefaultFeature) = (
-        new FeatureRow
+        => DefaultFeature = new FeatureRow
         {
             Feature = "DefaultFeature",
             Display = 2,
             Level = 1,
             Attributes = 0
-        });
+        };
 
     /// <summary>
     /// Only components already in ComponentTable when this runs are linked to DefaultFeature.

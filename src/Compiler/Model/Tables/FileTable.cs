@@ -70,7 +70,7 @@ internal class FileTable : BaseTable<FileRow>
 
                     // Exclusion is checked per file, so another source entry can still add a file
                     // excluded here.
-                    if (iFile.Exclude.IsFileOrDirectoryExcluded(project, iFile, fileInfo!))
+                    if (iFile.Exclude.IsFileOrDirectoryExcluded(project, iFile, fileInfo))
                     {
                         Log.Warning($"The file or directory '{file}' was ignored because is listed as excluded. It can still be added by other source entry.");
                         continue;
@@ -98,7 +98,7 @@ internal class FileTable : BaseTable<FileRow>
                         OriginalFilename = fileInfo.Name
                     };
 
-                    fileRow.Component_.Directory_ = DirectoryTable.GetDirectory(project, database, iFile, fileInfo!);
+                    fileRow.Component_.Directory_ = DirectoryTable.GetDirectory(project, database, iFile, fileInfo);
                     // A Target rename applies only to a single-file source. Files from a directory
                     // keep their own names.
                     fileRow.FileName = sourcePathType == PathType.File && !string.IsNullOrEmpty(iFile.Target) ? Path.GetFileName(iFile.Target.Replace('\\', Path.DirectorySeparatorChar)).GetFileShortName() : Path.GetFileName(file).GetFileShortName();

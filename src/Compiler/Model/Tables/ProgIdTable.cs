@@ -19,7 +19,7 @@ internal class ProgIdTable : BaseTable<ProgIdRow>
         nameof(ProgIdRow.IconIndex)
     ];
 
-    internal override string[] ColumnTypes => [ Tables.ColumnType.s255, Tables.ColumnType.S255, ColumnType.S38, ColumnType.L255, ColumnType.S72, ColumnType.I2 ];
+    internal override string[] ColumnTypes => [ ColumnType.s255, ColumnType.S255, ColumnType.S38, ColumnType.L255, ColumnType.S72, ColumnType.I2 ];
     internal override string TablePrimaryKey => nameof(ProgIdRow.ProgId);
 
     /// <summary>
